@@ -1,0 +1,105 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class arrow : MonoBehaviour
+{
+	public Arrows ArrowsType = Arrows.Next;
+
+	public GUITexture gui_arrow;
+
+	public Texture2D[] level_tex2d;
+
+	public AudioClip click_ArrowsSound;
+
+	public GUITexture gui_scene;
+
+	public Texture2D[] tex_scene;
+
+	[NonSerialized]
+	public static int level_no = default(int);
+
+	public GameObject next_arrow;
+
+	public GameObject back_arrow;
+
+	public virtual void Start()
+	{
+		level_no = PlayerPrefs.GetInt("evirnment");
+		gui_scene.texture = tex_scene[level_no];
+	}
+
+	public new virtual void btn_sound()
+	{
+		if (PlayerPrefs.GetInt("sound") == 1)
+		{
+			audio.PlayOneShot(click_ArrowsSound);
+		}
+	}
+
+	public virtual void Update()
+	{
+		if (0 >= Input.touchCount)
+		{
+			return;
+		}
+		int num = default(int);
+		for (num = 0; num < Input.touches.Length; num++)
+		{
+			if (Input.touches[num].phase == TouchPhase.Began && gui_arrow.HitTest(Input.touches[num].position))
+			{
+				btn_sound();
+				gui_arrow.texture = level_tex2d[1];
+			}
+			if (Input.touches[num].phase == TouchPhase.Ended)
+			{
+				if (gui_arrow.HitTest(Input.touches[num].position))
+				{
+					action_up();
+				}
+				gui_arrow.texture = level_tex2d[0];
+			}
+		}
+	}
+
+	public new virtual void OnMouseEnter()
+	{
+		gui_arrow.texture = level_tex2d[1];
+	}
+
+	public new virtual void OnMouseExit()
+	{
+		gui_arrow.texture = level_tex2d[0];
+	}
+
+	public new virtual void OnMouseUp()
+	{
+		if (!IsMobile())
+		{
+			action_up();
+		}
+	}
+
+	public new virtual void action_up()
+	{
+		Arrows arrowsType = ArrowsType;
+		if (arrowsType == Arrows.Next)
+		{
+			if (level_no < tex_scene.Length - 1)
+			{
+				level_no++;
+			}
+		}
+		else if (arrowsType == Arrows.Back && 0 < level_no)
+		{
+			level_no--;
+		}
+		gui_scene.texture = tex_scene[level_no];
+		PlayerPrefs.SetInt("evirnment", level_no);
+	}
+
+	public new virtual bool IsMobile()
+	{
+		return Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
+	}
+}

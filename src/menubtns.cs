@@ -1,0 +1,150 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class menubtns : MonoBehaviour
+{
+	public Btn BtnType = Btn.Play;
+
+	public GUITexture level_guitexture;
+
+	public Texture2D[] level_tex2d;
+
+	public AudioClip click_BtnSound;
+
+	public AudioClip swipeSound;
+
+	public GameObject gameobject;
+
+	[NonSerialized]
+	public static bool backmenu;
+
+	[NonSerialized]
+	public static bool is_child_window_show;
+
+	public virtual void Start()
+	{
+		PlayerPrefs.SetInt("banner", 1);
+		is_child_window_show = false;
+	}
+
+	public new virtual void btn_sound()
+	{
+		if (PlayerPrefs.GetInt("sound") == 1)
+		{
+			audio.PlayOneShot(click_BtnSound);
+		}
+		Debug.Log(RuntimeServices.op_Addition("PlayerPrefs.GetInt(Speaker)   = ", PlayerPrefs.GetInt("Speaker")));
+	}
+
+	public virtual void Update()
+	{
+		if (Input.GetKeyDown(KeyCode.Escape))
+		{
+			Application.LoadLevel("MAIN_menu");
+		}
+		if (0 < Input.touchCount)
+		{
+			int num = default(int);
+			for (num = 0; num < Input.touches.Length; num++)
+			{
+				if (Input.touches[num].phase == TouchPhase.Began && level_guitexture.HitTest(Input.touches[num].position))
+				{
+					btn_sound();
+					level_guitexture.texture = level_tex2d[1];
+				}
+				if (Input.touches[num].phase == TouchPhase.Ended)
+				{
+					level_guitexture.texture = level_tex2d[0];
+				}
+			}
+		}
+	}
+
+	public new virtual void OnMouseEnter()
+	{
+		if (!is_child_window_show && !IsMobile())
+		{
+			level_guitexture.texture = level_tex2d[1];
+		}
+	}
+
+	public new virtual void OnMouseExit()
+	{
+		if (!is_child_window_show && !IsMobile())
+		{
+			level_guitexture.texture = level_tex2d[0];
+		}
+	}
+
+	public new virtual void OnMouseUp()
+	{
+		action_up();
+	}
+
+	public new virtual void action_up()
+	{
+		Btn btnType = BtnType;
+		if (btnType == Btn.Play)
+		{
+			PlayerPrefs.SetInt("backmenu", 0);
+			gameobject.active = true;
+			Application.LoadLevel("Select_scene");
+		}
+		else if (btnType == Btn.SelectLevel)
+		{
+			is_child_window_show = true;
+		}
+		else if (btnType == Btn.Score)
+		{
+			gameobject.active = true;
+			is_child_window_show = true;
+			Debug.Log("Score");
+		}
+		else if (btnType == Btn.Credit)
+		{
+			gameobject.active = true;
+			is_child_window_show = true;
+			Debug.Log("credit");
+		}
+		else if (btnType == Btn.MoreGames)
+		{
+			Application.OpenURL("https://play.google.com/store/apps/developer?id=Example+Studio");
+		}
+		else if (btnType != Btn.RateUs)
+		{
+			if (btnType == Btn.play_sinple_player)
+			{
+				PlayerPrefs.SetInt("banner", 0);
+				gameobject.active = true;
+				set_socre.play_status = Status.Single_player;
+				Application.LoadLevel("GamePlay 1");
+			}
+			else if (btnType == Btn.play_double_player)
+			{
+				PlayerPrefs.SetInt("banner", 0);
+				gameobject.active = true;
+				set_socre.play_status = Status.Double_player;
+				Application.LoadLevel("GamePlay 1");
+			}
+			else if (btnType == Btn.select_gamemode)
+			{
+				backmenu = true;
+				PlayerPrefs.SetInt("backmenu", 1);
+				gameobject.active = true;
+				Application.LoadLevel("Select_player_mode");
+			}
+			else if (btnType == Btn.Back)
+			{
+				gameobject.active = true;
+				Application.LoadLevel("MAIN_menu");
+			}
+		}
+	}
+
+	public new virtual bool IsMobile()
+	{
+		return Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
+	}
+}

@@ -1,0 +1,84 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class playbutton : MonoBehaviour
+{
+	public stageBtn BtnType = stageBtn.Play;
+
+	public GUITexture level_guitexture;
+
+	public Texture2D[] level_tex2d;
+
+	public AudioClip click_BtnSound;
+
+	public GameObject gameobject;
+
+	public GameObject curntgameobject;
+
+	public virtual void Start()
+	{
+		Gallery.currentLevel = 1;
+	}
+
+	public new virtual void btn_sound()
+	{
+		if (PlayerPrefs.GetInt("sound") == 1)
+		{
+			audio.PlayOneShot(click_BtnSound);
+		}
+		Debug.Log(RuntimeServices.op_Addition("PlayerPrefs.GetInt(Speaker)   = ", PlayerPrefs.GetInt("Speaker")));
+	}
+
+	public virtual void Update()
+	{
+		if (0 < Input.touchCount)
+		{
+			int num = default(int);
+			for (num = 0; num < Input.touches.Length; num++)
+			{
+				if (Input.touches[num].phase == TouchPhase.Began && level_guitexture.HitTest(Input.touches[num].position))
+				{
+					btn_sound();
+					onActionUp();
+					level_guitexture.texture = level_tex2d[1];
+				}
+				if (Input.touches[num].phase == TouchPhase.Ended)
+				{
+					level_guitexture.texture = level_tex2d[0];
+				}
+			}
+		}
+	}
+
+	public new virtual void onActionUp()
+	{
+		stageBtn btnType = BtnType;
+		if (btnType == stageBtn.Play)
+		{
+			gameobject.active = true;
+			PlayerPrefs.SetInt("level", Gallery.currentLevel);
+			Application.LoadLevel("GamePlay");
+			return;
+		}
+		Vector3 position;
+		if (btnType == stageBtn.next)
+		{
+			if (Gallery.currentLevel < 3)
+			{
+				position = curntgameobject.transform.position;
+				position.x -= 1f;
+				curntgameobject.transform.position = position;
+				Gallery.currentLevel++;
+			}
+		}
+		else if (btnType == stageBtn.Previous && 1 < Gallery.currentLevel)
+		{
+			position = curntgameobject.transform.position;
+			position.x += 1f;
+			curntgameobject.transform.position = position;
+			Gallery.currentLevel--;
+		}
+	}
+}
