@@ -172,7 +172,7 @@ public class GUI_GamePlay : UnityEngine.MonoBehaviour
 
 	public virtual void submitScore(System.String playerName, System.Int32 playerScore)
 	{
-		var existingScore = UnityEngine.PlayerPrefs.GetString("score", playerName);
+		var existingScore = UnityEngine.PlayerPrefs.GetString("score", "Player|0\nPlayer|0\nPlayer|0\nPlayer|0\nPlayer|0\n");
 		var submitScore = System.String.Empty;
 		var i = 0;
 		var scorePosted = true;
