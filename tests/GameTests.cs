@@ -130,7 +130,9 @@ public class GameTests : Game
 		Run("key Escape");
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(Find("pause_window").active);
-		Run("key Escape", "click resume");
+		Run("key Escape");
+		Assert.Equal(0, Time.timeScale);
+		Run("click resume");
 		Assert.Equal(1, Time.timeScale);
 		Assert.Contains("level loaded: MAIN_menu", Run("click pause", "click mainmenu"));
 	}

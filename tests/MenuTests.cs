@@ -14,6 +14,7 @@ public class MenuTests : Game
 		Assert.Contains("sound: speaker plays click once", on);
 		Assert.Contains("sound: Music plays music", on);
 		Assert.Equal("sound_on", Texture("speaker"));
+		Assert.Contains("sound: Music plays music", Run("click Play", "wait 0.1"));
 	}
 
 	[Fact]
@@ -86,7 +87,8 @@ public class MenuTests : Game
 		Assert.Contains("level loaded: GamePlay", loaded);
 		var before = Run("gui");
 		Assert.Contains("texture spinner", before);
-		Assert.NotEqual(before, Run("wait 0.2", "gui"));
+		Run("wait 0.2");
+		Assert.NotEqual(before, Run("gui"));
 		Run("wait 1");
 		Assert.False(Find("loading").active);
 	}
