@@ -70,6 +70,7 @@ public static class Program
 					Console.WriteLine(o.name + (o.active ? "" : " (inactive)") + " tag " + o.tag + string.Concat(o.GetComponents<Component>().Select(c => "\n  " + c)));
 				break;
 			case "gui":
+				Engine.Frame();
 				foreach (var o in Engine.objects.Where(o => o.active && o.GetComponent<GUITexture>() != null))
 					Console.WriteLine(o.name + ": " + o.GetComponent<GUITexture>());
 				Engine.drawn.ForEach(Console.WriteLine);

@@ -38,13 +38,19 @@ public static class Scenes
 		return o;
 	}
 
-	// A screen button: a GUITexture with its rect, a sound source and the script that answers it.
-	static T Button<T>(string name, float x, float y, float width, float height, GameObject parent = null) where T : Component, new()
+	// A picture on the screen: a GUITexture with its rect.
+	static GUITexture Picture(string name, float x, float y, float width, float height, GameObject parent = null, bool active = true)
 	{
-		var o = Obj(name, parent);
-		var g = o.AddComponent<GUITexture>();
+		var g = Obj(name, parent, active).AddComponent<GUITexture>();
 		g.pixelInset = new Rect(x, y, width, height);
 		g.texture = Tex(name + "_normal");
+		return g;
+	}
+
+	// A screen button: a picture, a sound source and the script that answers it.
+	static T Button<T>(string name, float x, float y, float width, float height, GameObject parent = null) where T : Component, new()
+	{
+		var o = Picture(name, x, y, width, height, parent).gameObject;
 		o.AddComponent<AudioSource>();
 		return o.AddComponent<T>();
 	}
@@ -102,10 +108,8 @@ public static class Scenes
 		speaker.level_tex2d = Texs("sound_on", "sound_off");
 		speaker.click_BtnSound = Clip("click");
 		var loading = Loading(false);
-		var scoreWindow = Obj("score_window", null, false);
-		scoreWindow.AddComponent<GUITexture>().pixelInset = new Rect(20, 630, 380, 150);
-		var creditWindow = Obj("credit_window", null, false);
-		creditWindow.AddComponent<GUITexture>().pixelInset = new Rect(20, 630, 380, 150);
+		var scoreWindow = Picture("score_window", 20, 630, 380, 150, null, false).gameObject;
+		var creditWindow = Picture("credit_window", 20, 630, 380, 150, null, false).gameObject;
 		MenuBtn("Play", Btn.Play, 140, 560, loading);
 		MenuBtn("Mode", Btn.select_gamemode, 140, 490, loading);
 		MenuBtn("Score", Btn.Score, 20, 420, scoreWindow);
@@ -121,12 +125,8 @@ public static class Scenes
 		foreach (var name in new[] { "btn_play", "btn_team", "btn_setting" })
 			Animated(Obj(name, old), name + "_normal");
 		var panel = Obj("selectionmenu");
-		var player = Obj("player", panel);
-		player.AddComponent<GUITexture>().pixelInset = new Rect(40, 200, 160, 100);
-		Animated(player, "player_out", "player_in");
-		var opponent = Obj("opponent", panel);
-		opponent.AddComponent<GUITexture>().pixelInset = new Rect(280, 200, 160, 100);
-		Animated(opponent, "opponent_out", "opponent_in");
+		Animated(Picture("player", 40, 200, 160, 100, panel).gameObject, "player_out", "player_in");
+		Animated(Picture("opponent", 280, 200, 160, 100, panel).gameObject, "opponent_out", "opponent_in");
 		FlagButton("player_up", click_state.PlayerUp, 90, 310, panel, flags);
 		FlagButton("player_down", click_state.p_down, 90, 150, panel, flags);
 		FlagButton("opponent_up", click_state.OpponentUp, 330, 310, panel, flags);
@@ -172,8 +172,7 @@ public static class Scenes
 		Background<musicplay>();
 		var loading = Loading(false);
 		var menu = Obj("select_menu");
-		var picture = Obj("scene_picture", menu);
-		picture.AddComponent<GUITexture>().pixelInset = new Rect(140, 560, 200, 120);
+		var picture = Picture("scene_picture", 140, 560, 200, 120, menu);
 		foreach (var type in new[] { Arrows.Back, Arrows.Next })
 		{
 			var a = Button<arrow>(type == Arrows.Next ? "next_arrow" : "back_arrow", type == Arrows.Next ? 360 : 60, 590, 60, 60, menu);
@@ -181,7 +180,7 @@ public static class Scenes
 			a.gui_arrow = a.GetComponent<GUITexture>();
 			a.level_tex2d = Texs("arrow_normal", "arrow_hover");
 			a.click_ArrowsSound = Clip("click");
-			a.gui_scene = picture.GetComponent<GUITexture>();
+			a.gui_scene = picture;
 			a.tex_scene = Texs("envirnment0", "envirnment1", "envirnment2");
 		}
 
@@ -204,10 +203,7 @@ public static class Scenes
 		var gallery = levels.AddComponent<Gallery>();
 		gallery.level_tex2d = new GUITexture[3];
 		for (var i = 0; i < 3; i++)
-		{
-			gallery.level_tex2d[i] = Obj("level" + (i + 1), levels).AddComponent<GUITexture>();
-			gallery.level_tex2d[i].pixelInset = new Rect(90 + 100 * i, 330, 100, 100);
-		}
+			gallery.level_tex2d[i] = Picture("level" + (i + 1), 90 + 100 * i, 330, 100, 100, levels);
 		StageButton("previous", stageBtn.Previous, 20, 350, 60, 60, menu, loading, levels);
 		StageButton("next", stageBtn.next, 400, 350, 60, 60, menu, loading, levels);
 		StageButton("play_level", stageBtn.Play, 140, 100, 200, 70, menu, loading, levels);
