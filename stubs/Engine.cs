@@ -199,7 +199,7 @@ namespace UnityEngine
 		}
 
 		// The GUITexture that holds the point, else the collider that the main camera's ray hits.
-		public static GameObject Under(Vector3 at)
+		static GameObject Under(Vector3 at)
 		{
 			var gui = objects.LastOrDefault(o => o.active && o.GetComponent<GUITexture>() != null && o.GetComponent<GUITexture>().HitTest(at));
 			RaycastHit hit;
@@ -210,7 +210,7 @@ namespace UnityEngine
 		}
 
 		// Prints a line; repeats of a line before the next Flush print once, with their count.
-		public static void Print(string line)
+		internal static void Print(string line)
 		{
 			int n;
 			counts.TryGetValue(line, out n);
