@@ -100,6 +100,9 @@ public class throwAllBall : MonoBehaviour
 								basketballObject1.rigidbody.AddForce((hit.point - transform.position) * power);
 								basketballObject1.rigidbody.velocity = Vector3.forward * speed;
 								isBallTouch[0] = false;
+								GameObject.Find("Main Camera").animation.Play("camera_movement");
+								is_first_round = !is_first_round;
+								StartCoroutine_Auto(resetball());
 							}
 							else
 							{

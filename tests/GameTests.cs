@@ -65,8 +65,10 @@ public class GameTests : Game
 		Play();
 		Run("swipe 217 124 217 110");
 		Assert.Equal(0, Find("bowlingBall").rigidbody.velocity.magnitude);
-		Assert.DoesNotContain("camera_movement", Run("swipe 217 124 217 300"));
+		Assert.Contains("animation: Main Camera plays camera_movement", Run("swipe 217 124 150 300"));
 		Assert.True(Find("bowlingBall").rigidbody.velocity.z > 15);
+		Run("wait 4.1");
+		Assert.Equal("(0.2, 7.9, 14.9)", Find("bowlingBall").transform.position.ToString());
 	}
 
 	[Fact]
