@@ -34,7 +34,7 @@ public class FlagSelector : MonoBehaviour
 	[NonSerialized]
 	public static int op_flage_no;
 
-	public new virtual void btn_sound()
+	public virtual void btn_sound()
 	{
 		if (PlayerPrefs.GetInt("sound") == 1)
 		{
@@ -42,7 +42,7 @@ public class FlagSelector : MonoBehaviour
 		}
 	}
 
-	public new virtual void swipe_sound()
+	public virtual void swipe_sound()
 	{
 		if (BtnType == click_state.PlayerUp && PlayerPrefs.GetInt("sound") == 1)
 		{
@@ -101,21 +101,21 @@ public class FlagSelector : MonoBehaviour
 		}
 	}
 
-	public new virtual void OnMouseEnter()
+	public virtual void OnMouseEnter()
 	{
 		btn_sound();
 	}
 
-	public new virtual void OnMouseExit()
+	public virtual void OnMouseExit()
 	{
 	}
 
-	public new virtual void OnMouseUp()
+	public virtual void OnMouseUp()
 	{
 		action_up();
 	}
 
-	public new virtual void action_up()
+	public virtual void action_up()
 	{
 		click_state btnType = BtnType;
 		if (btnType == click_state.PlayerUp)
@@ -213,7 +213,7 @@ public class FlagSelector : MonoBehaviour
 		}
 	}
 
-	public new virtual bool IsMobile()
+	public virtual bool IsMobile()
 	{
 		return Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
 	}

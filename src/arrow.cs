@@ -29,7 +29,7 @@ public class arrow : MonoBehaviour
 		gui_scene.texture = tex_scene[level_no];
 	}
 
-	public new virtual void btn_sound()
+	public virtual void btn_sound()
 	{
 		if (PlayerPrefs.GetInt("sound") == 1)
 		{
@@ -62,17 +62,17 @@ public class arrow : MonoBehaviour
 		}
 	}
 
-	public new virtual void OnMouseEnter()
+	public virtual void OnMouseEnter()
 	{
 		gui_arrow.texture = level_tex2d[1];
 	}
 
-	public new virtual void OnMouseExit()
+	public virtual void OnMouseExit()
 	{
 		gui_arrow.texture = level_tex2d[0];
 	}
 
-	public new virtual void OnMouseUp()
+	public virtual void OnMouseUp()
 	{
 		if (!IsMobile())
 		{
@@ -80,7 +80,7 @@ public class arrow : MonoBehaviour
 		}
 	}
 
-	public new virtual void action_up()
+	public virtual void action_up()
 	{
 		Arrows arrowsType = ArrowsType;
 		if (arrowsType == Arrows.Next)
@@ -98,7 +98,7 @@ public class arrow : MonoBehaviour
 		PlayerPrefs.SetInt("evirnment", level_no);
 	}
 
-	public new virtual bool IsMobile()
+	public virtual bool IsMobile()
 	{
 		return Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
 	}

@@ -39,7 +39,7 @@ public class exitmenu : MonoBehaviour
 		}
 	}
 
-	public new virtual void OnGUI()
+	public virtual void OnGUI()
 	{
 		if (Quit == true)
 		{

@@ -29,7 +29,7 @@ public class menubtns : MonoBehaviour
 		is_child_window_show = false;
 	}
 
-	public new virtual void btn_sound()
+	public virtual void btn_sound()
 	{
 		if (PlayerPrefs.GetInt("sound") == 1)
 		{
@@ -62,7 +62,7 @@ public class menubtns : MonoBehaviour
 		}
 	}
 
-	public new virtual void OnMouseEnter()
+	public virtual void OnMouseEnter()
 	{
 		if (!is_child_window_show && !IsMobile())
 		{
@@ -70,7 +70,7 @@ public class menubtns : MonoBehaviour
 		}
 	}
 
-	public new virtual void OnMouseExit()
+	public virtual void OnMouseExit()
 	{
 		if (!is_child_window_show && !IsMobile())
 		{
@@ -78,12 +78,12 @@ public class menubtns : MonoBehaviour
 		}
 	}
 
-	public new virtual void OnMouseUp()
+	public virtual void OnMouseUp()
 	{
 		action_up();
 	}
 
-	public new virtual void action_up()
+	public virtual void action_up()
 	{
 		Btn btnType = BtnType;
 		if (btnType == Btn.Play)
@@ -143,7 +143,7 @@ public class menubtns : MonoBehaviour
 		}
 	}
 
-	public new virtual bool IsMobile()
+	public virtual bool IsMobile()
 	{
 		return Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
 	}

@@ -10,7 +10,7 @@ public class musicplay : MonoBehaviour
 		music_on();
 	}
 
-	public new virtual void music_on()
+	public virtual void music_on()
 	{
 		if (PlayerPrefs.GetInt("sound") == 1)
 		{
@@ -22,7 +22,7 @@ public class musicplay : MonoBehaviour
 		}
 	}
 
-	public new virtual void music_off()
+	public virtual void music_off()
 	{
 		if (PlayerPrefs.GetInt("sound") == 0)
 		{

@@ -22,7 +22,7 @@ public class playbutton : MonoBehaviour
 		Gallery.currentLevel = 1;
 	}
 
-	public new virtual void btn_sound()
+	public virtual void btn_sound()
 	{
 		if (PlayerPrefs.GetInt("sound") == 1)
 		{
@@ -52,7 +52,7 @@ public class playbutton : MonoBehaviour
 		}
 	}
 
-	public new virtual void onActionUp()
+	public virtual void onActionUp()
 	{
 		stageBtn btnType = BtnType;
 		if (btnType == stageBtn.Play)
