@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -28,7 +27,7 @@ public class playbutton : MonoBehaviour
 		{
 			audio.PlayOneShot(click_BtnSound);
 		}
-		Debug.Log(RuntimeServices.op_Addition("PlayerPrefs.GetInt(Speaker)   = ", PlayerPrefs.GetInt("Speaker")));
+		Debug.Log("PlayerPrefs.GetInt(Speaker)   = " + PlayerPrefs.GetInt("Speaker"));
 	}
 
 	public virtual void Update()

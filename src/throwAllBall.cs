@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -137,7 +136,7 @@ public class throwAllBall : MonoBehaviour
 					isBallTouch[0] = false;
 					GameObject.Find("Main Camera").animation.Play("camera_movement");
 					is_first_round = !is_first_round;
-					Debug.Log(RuntimeServices.op_Addition("is_first_round  = ", is_first_round));
+					Debug.Log("is_first_round  = " + is_first_round);
 					StartCoroutine_Auto(resetball());
 				}
 			}

@@ -1,16 +1,5 @@
-// Stand-in for the UnityScript run time that the compiled scripts call: string + value, and parseFloat.
+// Stand-in for the UnityScript run time that the compiled scripts call: parseFloat.
 using System.Globalization;
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		public static string op_Addition(string lhs, object rhs)
-		{
-			return lhs + rhs;
-		}
-	}
-}
 
 namespace UnityScript.Lang
 {
