@@ -19,12 +19,9 @@ public class Gallery : UnityEngine.MonoBehaviour
 	{
 		if (UnityEngine.Input.touchCount > 0)
 		{
-			var i = 0;
-			var _arr_ = UnityEngine.Input.touches;
-			for (i = 0; i < _arr_.Length; ++i)
+			foreach (var touch in UnityEngine.Input.touches)
 			{
-				var touch = _arr_[i];
-				if ((global::UnityEngine.Input.GetButtonDown("Fire1")))
+				if (UnityEngine.Input.GetButtonDown("Fire1"))
 				{
 					if (level_tex2d[0].HitTest(touch.position) || level_tex2d[1].HitTest(touch.position) || level_tex2d[2].HitTest(touch.position))
 					{
@@ -32,19 +29,19 @@ public class Gallery : UnityEngine.MonoBehaviour
 						continue;
 					}
 				}
-				if ((global::UnityEngine.Input.GetButton("Fire1")))
+				if (UnityEngine.Input.GetButton("Fire1"))
 				{
 					if (level_tex2d[0].HitTest(touch.position) || level_tex2d[1].HitTest(touch.position) || level_tex2d[2].HitTest(touch.position))
 					{
-						if ((UnityEngine.Input.mousePosition.x > 0))
+						if (UnityEngine.Input.mousePosition.x > 0)
 						{
-							if ((UnityEngine.Input.mousePosition.x < UnityEngine.Screen.width))
+							if (UnityEngine.Input.mousePosition.x < UnityEngine.Screen.width)
 							{
-								if ((UnityEngine.Input.mousePosition.x < (MouseIniPos - 10)))
+								if (UnityEngine.Input.mousePosition.x < (MouseIniPos - 10))
 								{
 									transform.position = (transform.position - new UnityEngine.Vector3((((MouseIniPos - UnityEngine.Input.mousePosition.x) / 40) / UnityEngine.Screen.width), 0, 0));
 								}
-								else if ((UnityEngine.Input.mousePosition.x > (MouseIniPos + 10)))
+								else if (UnityEngine.Input.mousePosition.x > (MouseIniPos + 10))
 								{
 									transform.position = (transform.position + new UnityEngine.Vector3((((UnityEngine.Input.mousePosition.x - MouseIniPos) / 40) / UnityEngine.Screen.width), 0, 0));
 								}
@@ -53,13 +50,13 @@ public class Gallery : UnityEngine.MonoBehaviour
 						continue;
 					}
 				}
-				if ((global::UnityEngine.Input.GetButtonUp("Fire1")))
+				if (UnityEngine.Input.GetButtonUp("Fire1"))
 				{
 					if (level_tex2d[0].HitTest(touch.position) || level_tex2d[1].HitTest(touch.position) || level_tex2d[2].HitTest(touch.position))
 					{
-						if ((UnityEngine.Input.mousePosition.x < (MouseIniPos - 10)))
+						if (UnityEngine.Input.mousePosition.x < (MouseIniPos - 10))
 						{
-							if ((currentLevel < 3))
+							if (currentLevel < 3)
 							{
 								CompleteRight();
 								currentLevel += 1;
@@ -70,9 +67,9 @@ public class Gallery : UnityEngine.MonoBehaviour
 							}
 							UnityEngine.Debug.Log("CompleteRight");
 						}
-						else if ((UnityEngine.Input.mousePosition.x > (MouseIniPos + 10)))
+						else if (UnityEngine.Input.mousePosition.x > (MouseIniPos + 10))
 						{
-							if ((currentLevel > 1))
+							if (currentLevel > 1)
 							{
 								CompleteLeft();
 								currentLevel -= 1;
@@ -95,7 +92,7 @@ public class Gallery : UnityEngine.MonoBehaviour
 		var x = transform.position.x;
 		UnityEngine.Debug.Log(("CompleteLeft x " + x));
 		UnityEngine.Debug.Log(("CompleteLeft" + UnityEngine.Mathf.CeilToInt(transform.position.x)));
-		for (x = x; x < UnityEngine.Mathf.CeilToInt(transform.position.x); x += 0.01f)
+		for (; x < UnityEngine.Mathf.CeilToInt(transform.position.x); x += 0.01f)
 		{
 			transform.position = new UnityEngine.Vector3(x, transform.position.y, transform.position.z);
 			UnityEngine.Debug.Log(("L: " + x));
@@ -107,7 +104,7 @@ public class Gallery : UnityEngine.MonoBehaviour
 		var x = transform.position.x;
 		UnityEngine.Debug.Log(("CompleteRight x " + x));
 		UnityEngine.Debug.Log(("CompleteRight" + UnityEngine.Mathf.FloorToInt(transform.position.x)));
-		for (x = x; x > UnityEngine.Mathf.FloorToInt(transform.position.x); x -= 0.01f)
+		for (; x > UnityEngine.Mathf.FloorToInt(transform.position.x); x -= 0.01f)
 		{
 			transform.position = new UnityEngine.Vector3(x, transform.position.y, transform.position.z);
 			UnityEngine.Debug.Log(("R :" + x));

@@ -20,8 +20,7 @@ public class Pause : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		var _flow_ = true;
-		if ((global::UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape)))
+		if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape))
 		{
 			if (!pausepressed)
 			{
@@ -31,7 +30,7 @@ public class Pause : UnityEngine.MonoBehaviour
 				UnityEngine.Time.timeScale = 0;
 				pause_window.active = true;
 			}
-			else if (pausepressed == _flow_)
+			else if (pausepressed)
 			{
 				UnityEngine.PlayerPrefs.SetInt("banner", 0);
 				pausepressed = false;
@@ -41,17 +40,14 @@ public class Pause : UnityEngine.MonoBehaviour
 		}
 		if (UnityEngine.Input.touchCount > 0)
 		{
-			var i = 0;
-			var _arr_ = UnityEngine.Input.touches;
-			for (i = 0; i < _arr_.Length; ++i)
+			foreach (var touch in UnityEngine.Input.touches)
 			{
-				var touch = _arr_[i];
-				if ((touch.phase == (UnityEngine.TouchPhase.Began)))
+				if (touch.phase == UnityEngine.TouchPhase.Began)
 				{
 					if(btn_gui.HitTest(touch.position))
 						btn_gui.texture = btn_slctr_txture;
 				}
-				else if ((touch.phase == (UnityEngine.TouchPhase.Ended)))
+				else if (touch.phase == UnityEngine.TouchPhase.Ended)
 				{
 					if(btn_gui.HitTest(touch.position)){
 						action_up();
@@ -145,12 +141,12 @@ public class Pause : UnityEngine.MonoBehaviour
 
 	public virtual System.Boolean IsMobile()
 	{
-		var _temp0 = ((UnityEngine.Application.platform == (UnityEngine.RuntimePlatform.Android)));
-		if (!_temp0)
+		var mobile = UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android;
+		if (!mobile)
 		{
-			_temp0 = ((UnityEngine.Application.platform == (UnityEngine.RuntimePlatform.IPhonePlayer)));
+			mobile = UnityEngine.Application.platform == UnityEngine.RuntimePlatform.IPhonePlayer;
 		}
-		return _temp0;
+		return mobile;
 	}
 
 	public System.Collections.IEnumerator reset()

@@ -14,13 +14,11 @@ public class Rotate : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		{
-			UnityEngine.Quaternion _temp_0 = this.transform.rotation;
-			UnityEngine.Vector3 _temp_1 = _temp_0.eulerAngles;
-			_temp_1.y = (transform.rotation.eulerAngles.y + (speed * UnityEngine.Time.deltaTime));
-			_temp_0.eulerAngles = _temp_1;
-			this.transform.rotation = _temp_0;
-		}
+		UnityEngine.Quaternion rotation = this.transform.rotation;
+		UnityEngine.Vector3 angles = rotation.eulerAngles;
+		angles.y = (transform.rotation.eulerAngles.y + (speed * UnityEngine.Time.deltaTime));
+		rotation.eulerAngles = angles;
+		this.transform.rotation = rotation;
 	}
 
 }

@@ -43,17 +43,16 @@ public class arrow : MonoBehaviour
 		{
 			return;
 		}
-		int num = default(int);
-		for (num = 0; num < Input.touches.Length; num++)
+		for (int i = 0; i < Input.touches.Length; i++)
 		{
-			if (Input.touches[num].phase == TouchPhase.Began && gui_arrow.HitTest(Input.touches[num].position))
+			if (Input.touches[i].phase == TouchPhase.Began && gui_arrow.HitTest(Input.touches[i].position))
 			{
 				btn_sound();
 				gui_arrow.texture = level_tex2d[1];
 			}
-			if (Input.touches[num].phase == TouchPhase.Ended)
+			if (Input.touches[i].phase == TouchPhase.Ended)
 			{
-				if (gui_arrow.HitTest(Input.touches[num].position))
+				if (gui_arrow.HitTest(Input.touches[i].position))
 				{
 					action_up();
 				}

@@ -19,7 +19,6 @@ public class gamePlayBtns : MonoBehaviour
     }
     public virtual void  Update()
     {
-        bool trueV = true;
         foreach (Touch touch in Input.touches)
         {
             if (touch.phase == TouchPhase.Began)
@@ -27,7 +26,7 @@ public class gamePlayBtns : MonoBehaviour
                 if (BtnGuiTexture.HitTest(touch.position))
                 {
                     BtnGuiTexture.texture = SelecterBtnImage;
-                    if (ActiveWindow.active != trueV) btn_sound();
+                    if (!ActiveWindow.active) btn_sound();
                     Debug.Log("touch  = ");
                 }
             }
@@ -41,9 +40,8 @@ public class gamePlayBtns : MonoBehaviour
     }
         public virtual void  OnMouseEnter()
     {
-        bool temp = true;
         Debug.Log("touch  = ");
-        if(ActiveWindow.active != temp) BtnGuiTexture.texture = SelecterBtnImage;
+        if(!ActiveWindow.active) BtnGuiTexture.texture = SelecterBtnImage;
 
     }
         public virtual void  OnMouseExit()
@@ -52,8 +50,7 @@ public class gamePlayBtns : MonoBehaviour
     }
         public virtual void  OnMouseUp()
     {
-        bool temp = true;
-        if(ActiveWindow.active != temp) action_perform_on_btns ();
+        if(!ActiveWindow.active) action_perform_on_btns ();
     }
         public virtual void action_perform_on_btns()
     {

@@ -34,16 +34,15 @@ public class playbutton : MonoBehaviour
 	{
 		if (0 < Input.touchCount)
 		{
-			int num = default(int);
-			for (num = 0; num < Input.touches.Length; num++)
+			for (int i = 0; i < Input.touches.Length; i++)
 			{
-				if (Input.touches[num].phase == TouchPhase.Began && level_guitexture.HitTest(Input.touches[num].position))
+				if (Input.touches[i].phase == TouchPhase.Began && level_guitexture.HitTest(Input.touches[i].position))
 				{
 					btn_sound();
 					onActionUp();
 					level_guitexture.texture = level_tex2d[1];
 				}
-				if (Input.touches[num].phase == TouchPhase.Ended)
+				if (Input.touches[i].phase == TouchPhase.Ended)
 				{
 					level_guitexture.texture = level_tex2d[0];
 				}
