@@ -176,11 +176,11 @@ public class GUI_GamePlay : UnityEngine.MonoBehaviour
 		var submitScore = System.String.Empty;
 		var i = 0;
 		var scorePosted = true;
-		var row = existingScore.Split("\n"[0]);
+		var row = existingScore.Split('\n');
 		UnityEngine.Debug.Log(("gameplay " + row.Length));
 		for (i = 0; i < row.Length; i ++)
 		{
-			var col = row[i].Split("|"[0]);
+			var col = row[i].Split('|');
 			if (col.Length > 1)
 			{
 				UnityEngine.Debug.Log((col[0] + " " + col[1]));

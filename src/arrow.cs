@@ -17,7 +17,7 @@ public class arrow : MonoBehaviour
 	public Texture2D[] tex_scene;
 
 	[NonSerialized]
-	public static int level_no = default(int);
+	public static int level_no;
 
 	public GameObject next_arrow;
 

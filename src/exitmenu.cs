@@ -43,12 +43,12 @@ public class exitmenu : MonoBehaviour
 	{
 		if (Quit == true)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.5f - (float)Screen.width * 0.4f, (float)Screen.height * 0.27f, (float)Screen.width * 0.8f, (float)Screen.height * 0.4f), quitmenu);
-			if (GUI.Button(new Rect((float)Screen.width * 0.48f - (float)Screen.width * 0.2f, (float)Screen.height * 0.6f - (float)Screen.height * 0.1f, (float)Screen.width * 0.15f, (float)Screen.height * 0.1f), string.Empty, yes))
+			GUI.DrawTexture(new Rect(Screen.width * 0.5f - Screen.width * 0.4f, Screen.height * 0.27f, Screen.width * 0.8f, Screen.height * 0.4f), quitmenu);
+			if (GUI.Button(new Rect(Screen.width * 0.48f - Screen.width * 0.2f, Screen.height * 0.6f - Screen.height * 0.1f, Screen.width * 0.15f, Screen.height * 0.1f), string.Empty, yes))
 			{
 				Application.Quit();
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.65f - (float)Screen.width * 0.1f, (float)Screen.height * 0.6f - (float)Screen.height * 0.1f, (float)Screen.width * 0.15f, (float)Screen.height * 0.1f), string.Empty, NoStyle))
+			if (GUI.Button(new Rect(Screen.width * 0.65f - Screen.width * 0.1f, Screen.height * 0.6f - Screen.height * 0.1f, Screen.width * 0.15f, Screen.height * 0.1f), string.Empty, NoStyle))
 			{
 				gameobject.active = true;
 				Quit = false;

@@ -11,7 +11,7 @@ public class selectball : MonoBehaviour
     private int[] speed = new int[] { 500, 10, 10};
 
     public int ball_no = 100; 
-    private float timer = new float();
+    private float timer;
 
     public virtual void  Start()
        {

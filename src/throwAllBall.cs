@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class throwAllBall : MonoBehaviour
 {
-	private RaycastHit hit = default(RaycastHit);
+	private RaycastHit hit;
 
 	private Ray ray;
 
@@ -13,7 +13,7 @@ public class throwAllBall : MonoBehaviour
 	public int speed;
 
 	[NonSerialized]
-	public static int ball_no = default(int);
+	public static int ball_no;
 
 	internal Vector3 position;
 
@@ -145,12 +145,12 @@ public class throwAllBall : MonoBehaviour
 
 	public virtual bool checkLimit(Vector3 curserPosition)
 	{
-		return curserPosition.x > (float)minLimitX && curserPosition.x < (float)maxLimitX && curserPosition.y > (float)minLimitY && curserPosition.y < (float)maxLimitY;
+		return curserPosition.x > minLimitX && curserPosition.x < maxLimitX && curserPosition.y > minLimitY && curserPosition.y < maxLimitY;
 	}
 
 	public virtual System.Collections.IEnumerator resetball()
 	{
-		yield return new WaitForSeconds((float)4);
+		yield return new WaitForSeconds(4f);
 		basketballObject1.rigidbody.Sleep();
 		basketballObject1.transform.position = new Vector3(0.1837782f, 7.914799f, 14.86812f);
 		GameObject.Find("Main Camera").transform.position = new Vector3(2.483471f, 35.48146f, -24.60332f);

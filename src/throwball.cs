@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class throwball : MonoBehaviour
 {
-	private RaycastHit hit = default(RaycastHit);
+	private RaycastHit hit;
 
 	private Ray ray;
 
