@@ -4,10 +4,6 @@ public class Gallery : UnityEngine.MonoBehaviour
 	internal System.Single MouseIniPos;
 	public UnityEngine.GUITexture[] level_tex2d;
 
-	public Gallery()
-	{
-	}
-
 	[System.NonSerialized]
 	public static System.Int32 currentLevel = 1;
 	public virtual void Awake()

@@ -2,10 +2,6 @@
 public class Music : UnityEngine.MonoBehaviour
 {
 
-	public Music()
-	{
-	}
-
 	public virtual void Start()
 	{
 		set_music();

@@ -56,10 +56,6 @@ public class throwAllBall : MonoBehaviour
 		maxLimitY = 80;
 	}
 
-	static throwAllBall()
-	{
-	}
-
 	public virtual void Start()
 	{
 		basketballObject1 = GameObject.Find("bowlingBall");
