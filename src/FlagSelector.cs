@@ -67,8 +67,7 @@ public class FlagSelector : MonoBehaviour
 
 	public virtual void Update()
 	{
-		click_state_player playerState = state_player;
-		if (playerState == click_state_player.Up)
+		if (state_player == click_state_player.Up)
 		{
 			if (!GameObject.Find("selectionmenu/player").animation.IsPlaying("player_out"))
 			{
@@ -77,16 +76,15 @@ public class FlagSelector : MonoBehaviour
 				state_player = click_state_player.down;
 			}
 		}
-		else if (playerState == click_state_player.down && !GameObject.Find("selectionmenu/player").animation.IsPlaying("player_in"))
+		else if (state_player == click_state_player.down && !GameObject.Find("selectionmenu/player").animation.IsPlaying("player_in"))
 		{
 			state_player = click_state_player.Default;
 		}
-		click_state_oppont opponentState = state_oppont;
-		if (opponentState == click_state_oppont.Default)
+		if (state_oppont == click_state_oppont.Default)
 		{
 			return;
 		}
-		if (opponentState == click_state_oppont.Up)
+		if (state_oppont == click_state_oppont.Up)
 		{
 			if (!GameObject.Find("selectionmenu/opponent").animation.IsPlaying("opponent_out"))
 			{
@@ -95,7 +93,7 @@ public class FlagSelector : MonoBehaviour
 				state_oppont = click_state_oppont.down;
 			}
 		}
-		else if (opponentState == click_state_oppont.down && !GameObject.Find("selectionmenu/opponent").animation.IsPlaying("opponent_in"))
+		else if (state_oppont == click_state_oppont.down && !GameObject.Find("selectionmenu/opponent").animation.IsPlaying("opponent_in"))
 		{
 			state_oppont = click_state_oppont.Default;
 		}
@@ -117,8 +115,7 @@ public class FlagSelector : MonoBehaviour
 
 	public virtual void action_up()
 	{
-		click_state btnType = BtnType;
-		if (btnType == click_state.PlayerUp)
+		if (BtnType == click_state.PlayerUp)
 		{
 			Debug.Log("up");
 			if (state_player == click_state_player.Default)
@@ -144,7 +141,7 @@ public class FlagSelector : MonoBehaviour
 				}
 			}
 		}
-		else if (btnType == click_state.p_down)
+		else if (BtnType == click_state.p_down)
 		{
 			if (state_player == click_state_player.Default)
 			{
@@ -167,7 +164,7 @@ public class FlagSelector : MonoBehaviour
 				}
 			}
 		}
-		else if (btnType == click_state.OpponentUp)
+		else if (BtnType == click_state.OpponentUp)
 		{
 			Debug.Log("up");
 			if (state_oppont == click_state_oppont.Default)
@@ -191,7 +188,7 @@ public class FlagSelector : MonoBehaviour
 				}
 			}
 		}
-		else if (btnType == click_state.op_down && state_oppont == click_state_oppont.Default)
+		else if (BtnType == click_state.op_down && state_oppont == click_state_oppont.Default)
 		{
 			if (p_flage_no != op_flage_no - 1)
 			{

@@ -81,15 +81,14 @@ public class arrow : MonoBehaviour
 
 	public virtual void action_up()
 	{
-		Arrows arrowsType = ArrowsType;
-		if (arrowsType == Arrows.Next)
+		if (ArrowsType == Arrows.Next)
 		{
 			if (level_no < tex_scene.Length - 1)
 			{
 				level_no++;
 			}
 		}
-		else if (arrowsType == Arrows.Back && 0 < level_no)
+		else if (ArrowsType == Arrows.Back && 0 < level_no)
 		{
 			level_no--;
 		}

@@ -83,57 +83,56 @@ public class menubtns : MonoBehaviour
 
 	public virtual void action_up()
 	{
-		Btn btnType = BtnType;
-		if (btnType == Btn.Play)
+		if (BtnType == Btn.Play)
 		{
 			PlayerPrefs.SetInt("backmenu", 0);
 			gameobject.active = true;
 			Application.LoadLevel("Select_scene");
 		}
-		else if (btnType == Btn.SelectLevel)
+		else if (BtnType == Btn.SelectLevel)
 		{
 			is_child_window_show = true;
 		}
-		else if (btnType == Btn.Score)
+		else if (BtnType == Btn.Score)
 		{
 			gameobject.active = true;
 			is_child_window_show = true;
 			Debug.Log("Score");
 		}
-		else if (btnType == Btn.Credit)
+		else if (BtnType == Btn.Credit)
 		{
 			gameobject.active = true;
 			is_child_window_show = true;
 			Debug.Log("credit");
 		}
-		else if (btnType == Btn.MoreGames)
+		else if (BtnType == Btn.MoreGames)
 		{
 			Application.OpenURL("https://play.google.com/store/apps/developer?id=Example+Studio");
 		}
-		else if (btnType != Btn.RateUs)
+		else if (BtnType != Btn.RateUs)
 		{
-			if (btnType == Btn.play_sinple_player)
+			if (BtnType == Btn.play_sinple_player)
 			{
 				PlayerPrefs.SetInt("banner", 0);
 				gameobject.active = true;
 				set_socre.play_status = Status.Single_player;
 				Application.LoadLevel("GamePlay 1");
 			}
-			else if (btnType == Btn.play_double_player)
+			else if (BtnType == Btn.play_double_player)
 			{
 				PlayerPrefs.SetInt("banner", 0);
 				gameobject.active = true;
 				set_socre.play_status = Status.Double_player;
 				Application.LoadLevel("GamePlay 1");
 			}
-			else if (btnType == Btn.select_gamemode)
+			else if (BtnType == Btn.select_gamemode)
 			{
 				backmenu = true;
 				PlayerPrefs.SetInt("backmenu", 1);
 				gameobject.active = true;
 				Application.LoadLevel("Select_player_mode");
 			}
-			else if (btnType == Btn.Back)
+			else if (BtnType == Btn.Back)
 			{
 				gameobject.active = true;
 				Application.LoadLevel("MAIN_menu");

@@ -52,8 +52,7 @@ public class playbutton : MonoBehaviour
 
 	public virtual void onActionUp()
 	{
-		stageBtn btnType = BtnType;
-		if (btnType == stageBtn.Play)
+		if (BtnType == stageBtn.Play)
 		{
 			gameobject.active = true;
 			PlayerPrefs.SetInt("level", Gallery.currentLevel);
@@ -61,7 +60,7 @@ public class playbutton : MonoBehaviour
 			return;
 		}
 		Vector3 position;
-		if (btnType == stageBtn.next)
+		if (BtnType == stageBtn.next)
 		{
 			if (Gallery.currentLevel < 3)
 			{
@@ -71,7 +70,7 @@ public class playbutton : MonoBehaviour
 				Gallery.currentLevel++;
 			}
 		}
-		else if (btnType == stageBtn.Previous && 1 < Gallery.currentLevel)
+		else if (BtnType == stageBtn.Previous && 1 < Gallery.currentLevel)
 		{
 			position = curntgameobject.transform.position;
 			position.x += 1f;
