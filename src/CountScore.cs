@@ -38,7 +38,7 @@ public class CountScore : UnityEngine.MonoBehaviour
 			TimeController.curScore += 3;
 			Score_sound();
 			UnityEngine.Object.Destroy(Ball);
-			var BallObject = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(Ball, new UnityEngine.Vector3(0.1837782f, 9.303549f, 14.86812f), UnityEngine.Quaternion.identity)));
+			var BallObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(Ball, new UnityEngine.Vector3(0.1837782f, 9.303549f, 14.86812f), UnityEngine.Quaternion.identity);
 			BallObject.name = "bowlingBall";
 		}
 	}

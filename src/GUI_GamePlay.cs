@@ -90,7 +90,7 @@ public class GUI_GamePlay : UnityEngine.MonoBehaviour
 			UnityEngine.GUI.Label(new UnityEngine.Rect(0, (((((UnityEngine.Screen.height / 8) + (UnityEngine.Screen.height / 10)) + 10))), UnityEngine.Screen.width, (UnityEngine.Screen.height / 10)), ("Score      " + TimeController.curScore));
 			UnityEngine.GUI.BeginGroup(new UnityEngine.Rect(10, (((((UnityEngine.Screen.height - UnityEngine.Screen.width) / 2)) + 10)), (UnityEngine.Screen.width - 20), (UnityEngine.Screen.width - 20)));
 			playerName = UnityEngine.GUI.TextField(new UnityEngine.Rect(((UnityEngine.Screen.width / 8) + 10), ((UnityEngine.Screen.width / 5) + 10), (UnityEngine.Screen.width / 1.5f), (UnityEngine.Screen.height / 10)), playerName, 10);
-			UnityEngine.Debug.Log(("playerName " + playerName));
+			UnityEngine.Debug.Log("playerName " + playerName);
 			if (UnityEngine.GUI.Button(new UnityEngine.Rect(((UnityEngine.Screen.width / 8) + 5), (((2 * UnityEngine.Screen.width) / 5)), (UnityEngine.Screen.width / 1.5f), (UnityEngine.Screen.width / 5)), System.String.Empty, UnityEngine.GUI.skin.GetStyle("retry")))
 			{
 				btn_Sound();
@@ -177,25 +177,25 @@ public class GUI_GamePlay : UnityEngine.MonoBehaviour
 		var i = 0;
 		var scorePosted = true;
 		var row = existingScore.Split('\n');
-		UnityEngine.Debug.Log(("gameplay " + row.Length));
+		UnityEngine.Debug.Log("gameplay " + row.Length);
 		for (i = 0; i < row.Length; i ++)
 		{
 			var col = row[i].Split('|');
 			if (col.Length > 1)
 			{
-				UnityEngine.Debug.Log((col[0] + " " + col[1]));
+				UnityEngine.Debug.Log(col[0] + " " + col[1]);
 				if (UnityScript.Lang.UnityBuiltins.parseFloat(col[1]) <= playerScore && scorePosted != false)
 				{
-					submitScore = ((((((submitScore + playerName) + "|") + playerScore)) + "\n"));
+					submitScore = submitScore + playerName + "|" + playerScore + "\n";
 					scorePosted = false;
 				}
 				else if (scorePosted)
 				{
-					submitScore = ((submitScore + row[i]) + "\n");
+					submitScore = submitScore + row[i] + "\n";
 				}
 				else
 				{
-					submitScore = ((submitScore + row[(i - 1)]) + "\n");
+					submitScore = submitScore + row[i - 1] + "\n";
 				}
 			}
 		}

@@ -76,7 +76,7 @@ public class Gallery : UnityEngine.MonoBehaviour
 							}
 							UnityEngine.Debug.Log("CompleteLeft");
 						}
-						UnityEngine.Debug.Log(("currentLevel" + currentLevel));
+						UnityEngine.Debug.Log("currentLevel" + currentLevel);
 					}
 				}
 			}
@@ -86,24 +86,24 @@ public class Gallery : UnityEngine.MonoBehaviour
 	public virtual void CompleteLeft()
 	{
 		var x = transform.position.x;
-		UnityEngine.Debug.Log(("CompleteLeft x " + x));
-		UnityEngine.Debug.Log(("CompleteLeft" + UnityEngine.Mathf.CeilToInt(transform.position.x)));
+		UnityEngine.Debug.Log("CompleteLeft x " + x);
+		UnityEngine.Debug.Log("CompleteLeft" + UnityEngine.Mathf.CeilToInt(transform.position.x));
 		for (; x < UnityEngine.Mathf.CeilToInt(transform.position.x); x += 0.01f)
 		{
 			transform.position = new UnityEngine.Vector3(x, transform.position.y, transform.position.z);
-			UnityEngine.Debug.Log(("L: " + x));
+			UnityEngine.Debug.Log("L: " + x);
 		}
 	}
 
 	public virtual void CompleteRight()
 	{
 		var x = transform.position.x;
-		UnityEngine.Debug.Log(("CompleteRight x " + x));
-		UnityEngine.Debug.Log(("CompleteRight" + UnityEngine.Mathf.FloorToInt(transform.position.x)));
+		UnityEngine.Debug.Log("CompleteRight x " + x);
+		UnityEngine.Debug.Log("CompleteRight" + UnityEngine.Mathf.FloorToInt(transform.position.x));
 		for (; x > UnityEngine.Mathf.FloorToInt(transform.position.x); x -= 0.01f)
 		{
 			transform.position = new UnityEngine.Vector3(x, transform.position.y, transform.position.z);
-			UnityEngine.Debug.Log(("R :" + x));
+			UnityEngine.Debug.Log("R :" + x);
 		}
 	}
 

@@ -9,7 +9,7 @@ public class RoomColider : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		UnityEngine.Debug.Log((((("ball speed  = " + this.rigidbody.velocity.magnitude) + "     Z  =  ") + this.rigidbody.velocity.z)));
+		UnityEngine.Debug.Log("ball speed  = " + this.rigidbody.velocity.magnitude + "     Z  =  " + this.rigidbody.velocity.z);
 	}
 
 	public virtual void OnCollisionEnter(UnityEngine.Collision other)

@@ -135,7 +135,7 @@ public virtual void  Update()
     
 		if( Application.platform == RuntimePlatform.Android && Input.GetKeyUp(KeyCode.Escape) ) {
         GUI_GamePlay.whichShowMenu = 1;
-        (GameObject.Find("AdvertisementManager")).SendMessage("showAdmobAd");
+        GameObject.Find("AdvertisementManager").SendMessage("showAdmobAd");
         gameover_guiwindow.active = true;
 		}
 }

@@ -56,7 +56,7 @@ public class gamePlayBtns : MonoBehaviour
     {
         if(btn_type == "replay") {
             ActiveWindow.active = true ;
-            (GameObject.Find("AdvertisementManager")).SendMessage("showAdmobAd");
+            GameObject.Find("AdvertisementManager").SendMessage("showAdmobAd");
             GUI_GamePlay.whichShowMenu = 1;
         }
         else if(btn_type == "credit") {
