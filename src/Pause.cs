@@ -141,12 +141,7 @@ public class Pause : UnityEngine.MonoBehaviour
 
 	public virtual System.Boolean IsMobile()
 	{
-		var mobile = UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android;
-		if (!mobile)
-		{
-			mobile = UnityEngine.Application.platform == UnityEngine.RuntimePlatform.IPhonePlayer;
-		}
-		return mobile;
+		return UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android || UnityEngine.Application.platform == UnityEngine.RuntimePlatform.IPhonePlayer;
 	}
 
 	public System.Collections.IEnumerator reset()

@@ -16,7 +16,7 @@ public class Rotate : UnityEngine.MonoBehaviour
 	{
 		UnityEngine.Quaternion rotation = this.transform.rotation;
 		UnityEngine.Vector3 angles = rotation.eulerAngles;
-		angles.y = (transform.rotation.eulerAngles.y + (speed * UnityEngine.Time.deltaTime));
+		angles.y += speed * UnityEngine.Time.deltaTime;
 		rotation.eulerAngles = angles;
 		this.transform.rotation = rotation;
 	}

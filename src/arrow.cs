@@ -43,16 +43,16 @@ public class arrow : MonoBehaviour
 		{
 			return;
 		}
-		for (int i = 0; i < Input.touches.Length; i++)
+		foreach (Touch touch in Input.touches)
 		{
-			if (Input.touches[i].phase == TouchPhase.Began && gui_arrow.HitTest(Input.touches[i].position))
+			if (touch.phase == TouchPhase.Began && gui_arrow.HitTest(touch.position))
 			{
 				btn_sound();
 				gui_arrow.texture = level_tex2d[1];
 			}
-			if (Input.touches[i].phase == TouchPhase.Ended)
+			if (touch.phase == TouchPhase.Ended)
 			{
-				if (gui_arrow.HitTest(Input.touches[i].position))
+				if (gui_arrow.HitTest(touch.position))
 				{
 					action_up();
 				}

@@ -34,15 +34,15 @@ public class playbutton : MonoBehaviour
 	{
 		if (0 < Input.touchCount)
 		{
-			for (int i = 0; i < Input.touches.Length; i++)
+			foreach (Touch touch in Input.touches)
 			{
-				if (Input.touches[i].phase == TouchPhase.Began && level_guitexture.HitTest(Input.touches[i].position))
+				if (touch.phase == TouchPhase.Began && level_guitexture.HitTest(touch.position))
 				{
 					btn_sound();
 					onActionUp();
 					level_guitexture.texture = level_tex2d[1];
 				}
-				if (Input.touches[i].phase == TouchPhase.Ended)
+				if (touch.phase == TouchPhase.Ended)
 				{
 					level_guitexture.texture = level_tex2d[0];
 				}
